@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public RigidbodyConstraints constraints;
 	}
 
-	public enum RigidbodyConstraints { None, FreezeAll }
+	public enum RigidbodyConstraints { FreezeAll = 126 }
 
 	public struct RaycastHit {
 
