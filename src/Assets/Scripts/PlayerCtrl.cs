@@ -24,7 +24,7 @@ public class PlayerCtrl : MonoBehaviour {
 	private bool reload = false;
 	private bool shoot = false;
 	private bool metal_shoot=false;
-	private bool zobieInjured=false;
+	private bool zombieInjured=false;
 	public static bool isAttack;
 
      private static string waveText = "";
@@ -140,9 +140,9 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 	}
 
-	private bool isAddShow = false;
+	private bool isAdShown = false;
 	void Start () {
-		isAddShow = false;
+		isAdShown = false;
 		if(PlayerPrefs.GetString("SoundOnOff")=="OFF") {
 			audio.volume=0;
 			AudioListener.volume=0;
@@ -255,204 +255,204 @@ public class PlayerCtrl : MonoBehaviour {
 				   hitInfo.transform.tag == "Zombi-11"||hitInfo.transform.tag == "Zombi-12"||hitInfo.transform.tag == "Zombi-13"||hitInfo.transform.tag == "Zombi-14"||hitInfo.transform.tag == "Zombi-15"||
 				   hitInfo.transform.tag == "Zombi-16"||hitInfo.transform.tag == "Zombi-17"||hitInfo.transform.tag == "Zombi-18"){
 					
-					ZombiCtrlScript z_id =hitInfo.transform.GetComponent<ZombiCtrlScript>();
-					if(!zobieInjured){
-						z_id.life -= z_id.ShootPowerLost;
+					ZombiCtrlScript zombie =hitInfo.transform.GetComponent<ZombiCtrlScript>();
+					if(!zombieInjured){
+						zombie.life -= zombie.ShootPowerLost;
 						Transform shootBloodObj = Instantiate ( prefabBloodShoot , hitInfo.point, shootRayOrigin.rotation) as Transform;
 						shootBloodObj.LookAt( shootRayOrigin.position );
 						Destroy ( shootBloodObj.gameObject,0.3f);
-						zobieInjured = true;
+						zombieInjured = true;
 						Invoke("waitForZombieInjured",0.3f);
 					}
-					if ( z_id.life <= 0 ) {
+					if ( zombie.life <= 0 ) {
 						hitInfo.collider.gameObject.rigidbody.constraints=RigidbodyConstraints.FreezeAll;
-						if(!z_id.isDeath){
-							score += z_id.deathScore;
+						if(!zombie.isDeath){
+							score += zombie.deathScore;
 							aliveZombie--;
 						}
 						Destroy(hitInfo.collider.gameObject,2.5f);
 
 						if(wave1){
 							if( hitInfo.transform.tag == "Zombi-1"){
-								if(index1 != (zombieArr1.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index1 != (zombieArr1.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index1++;
 									zombieArr1[index1].SetActive(true);
 									print("index1:"+index1);
 								}
 								if(index1 == (zombieArr1.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-2"){
-								if(index2 != (zombieArr2.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index2 != (zombieArr2.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index2++;
 									zombieArr2[index2].SetActive(true);
 									print("index2:"+index2);
 								}
 								if(index2 == (zombieArr2.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-3"){
-								if(index3 != (zombieArr3.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index3 != (zombieArr3.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index3++;
 									zombieArr3[index3].SetActive(true);
 									print("index3:"+index3);
 								}
 								if(index3 == (zombieArr3.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 						}
 						else if(wave2){
 							if( hitInfo.transform.tag == "Zombi-1"){
-								if(index4 != (zombieArr4.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index4 != (zombieArr4.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index4++;
 									zombieArr4[index4].SetActive(true);
 									print("index4:"+index4);
 								}
 								if(index4 == (zombieArr4.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-2"){
-								if(index5 != (zombieArr5.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index5 != (zombieArr5.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index5++;
 									zombieArr5[index5].SetActive(true);
 									print("index5:"+index5);
 								}
 								if(index5 == (zombieArr5.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-3"){
-								if(index6 != (zombieArr6.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index6 != (zombieArr6.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index6++;
 									zombieArr6[index6].SetActive(true);
 									print("index6:"+index6);
 								}
 								if(index6 == (zombieArr6.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}else if( hitInfo.transform.tag == "Zombi-5"){
-								if(index8 != (zombieArr8.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index8 != (zombieArr8.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index8++;
 									zombieArr8[index8].SetActive(true);
 									print("index8:"+index8);
 								}
 								if(index8 == (zombieArr8.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 						}
 
 						else if(wave3){
 							if( hitInfo.transform.tag == "Zombi-10"){
-								if(index10 != (zombieArr10.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index10 != (zombieArr10.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index10++;
 									zombieArr10[index10].SetActive(true);
 									print("index10:"+index10);
 								}
 								if(index10 == (zombieArr10.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-11"){
-								if(index11 != (zombieArr11.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index11 != (zombieArr11.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index11++;
 									zombieArr11[index11].SetActive(true);
 									print("index11:"+index11);
 								}
 								if(index11 == (zombieArr11.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-12"){
-								if(index12 != (zombieArr12.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index12 != (zombieArr12.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index12++;
 									zombieArr12[index12].SetActive(true);
 									print("index12:"+index12);
 								}
 								if(index12 == (zombieArr12.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-13"){
-								if(index13 != (zombieArr13.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index13 != (zombieArr13.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index13++;
 									zombieArr13[index13].SetActive(true);
 									print("index13:"+index13);
 								}
 								if(index13 == (zombieArr13.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 						} 
 						else if(wave4){
 							if( hitInfo.transform.tag == "Zombi-14"){
-								if(index14 != (zombieArr14.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index14 != (zombieArr14.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index14++;
 									zombieArr14[index14].SetActive(true);
 									print("index14:"+index14);
 								}
 								if(index14 == (zombieArr14.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-15"){
-								if(index15 != (zombieArr15.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index15 != (zombieArr15.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index15++;
 									zombieArr15[index15].SetActive(true);
 									print("index15:"+index15);
 								}
 								if(index15 == (zombieArr15.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-16"){
-								if(index16 != (zombieArr16.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index16 != (zombieArr16.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index16++;
 									zombieArr16[index16].SetActive(true);
 									print("index16:"+index16);
 								}
 								if(index16 == (zombieArr16.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-17"){
-								if(index17 != (zombieArr17.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index17 != (zombieArr17.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index17++;
 									zombieArr17[index17].SetActive(true);
 									print("index17:"+index17);
 								}
 								if(index17 == (zombieArr17.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 							else if( hitInfo.transform.tag == "Zombi-18"){
-								if(index18 != (zombieArr18.Length-1) && !z_id.isDeath){
-									z_id.isDeath= true;
+								if(index18 != (zombieArr18.Length-1) && !zombie.isDeath){
+									zombie.isDeath= true;
 									index18++;
 									zombieArr18[index18].SetActive(true);
 									print("index18:"+index18);
 								}
 								if(index18 == (zombieArr18.Length-1)){
-									z_id.isDeath= true;
+									zombie.isDeath= true;
 								}
 							}
 						}
@@ -610,17 +610,17 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 
 		if (screen_Paused == true) {
-			if(!isAddShow){
+			if(!isAdShown){
 				AdsManager.ShowHeyzapInterstitial();
 				AdsManager.ShowBanner();
-				isAddShow = true;
+				isAdShown = true;
 			}
 			audio.volume = 0;
 			AudioListener.volume=0;
 			audio.mute=true;
 		} else {
 			AdsManager.HideBanner();
-			isAddShow = false;
+			isAdShown = false;
 			if(PlayerPrefs.GetString("SoundOnOff")=="ON") {
 				audio.volume=1;
 				AudioListener.volume=1;
@@ -636,9 +636,9 @@ public class PlayerCtrl : MonoBehaviour {
 	private void waitForMissionFailed(){
 		if (screen_Paused == false) {
 			AdsManager.ShowBanner();
-			if(!isAddShow){
+			if(!isAdShown){
 				AdsManager.ShowAdmobInterstitial();
-				isAddShow = true;
+				isAdShown = true;
 			}
 			Time.timeScale=0f;
 			missonFailed.SetActive(true);
@@ -655,10 +655,10 @@ public class PlayerCtrl : MonoBehaviour {
 
 	private void waitForMissionComplete(){
 		if (screen_Paused == false) {
-			if(!isAddShow){
+			if(!isAdShown){
 				AdsManager.ShowAdmobInterstitial();
 				AdsManager.ShowBanner();
-				isAddShow = true;
+				isAdShown = true;
 			}
 			Time.timeScale=0f;
 			missionComplete.SetActive(true);
@@ -745,7 +745,7 @@ public class PlayerCtrl : MonoBehaviour {
 		metal_shoot=false;
 	}
 	private void waitForZombieInjured(){
-		zobieInjured=false;
+		zombieInjured=false;
 	}
 	
 }
