@@ -114,8 +114,7 @@ public class PlayerCtrl : MonoBehaviour {
 
 		GUI.skin = gskin;
 
-		float currentHealth = life;
-		currentHealth = ((currentHealth/100.0f) * Screen.height)* .686f;
+		float currentHealth = ((life/100.0f) * Screen.height)* .686f;
 
 		if (screen_Paused == false) {
 			GUI.DrawTexture (new Rect (Screen.width * 0.14f, Screen.height * 0.045f, Screen.height * 0.85f, Screen.height * 0.07f),healthBar);
@@ -132,7 +131,7 @@ public class PlayerCtrl : MonoBehaviour {
 			}
 			
 			if(waveText!=""){
-				GUI.Label (new Rect (Screen.width/2-140, Screen.height/2-100, Screen.height * 0.25f, Screen.height * 0.25f),waveText+"",gskin.customStyles[2]);
+				GUI.Label (new Rect (Screen.width/2-140, Screen.height/2-100, Screen.height * 0.25f, Screen.height * 0.25f),waveText,gskin.customStyles[2]);
 			}
 
 		} else {
