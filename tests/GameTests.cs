@@ -3,8 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/PLAN.md, each on the example's level, the stand-in engine running the frames.
-public class Jobs {
+// One test for each thing the game does, each on the example's level, the stand-in engine running the frames.
+public class GameTests {
 
 	static PlayerCtrl Start (int wave, string sound = "ON", RuntimePlatform platform = RuntimePlatform.WindowsEditor) {
 		return Level.Build (wave, sound, platform);
